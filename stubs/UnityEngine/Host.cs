@@ -114,10 +114,12 @@ namespace UnityEngine
             HashSet<(GameObject, GameObject)> now = new HashSet<(GameObject, GameObject)>();
             foreach (GameObject a in bodies)
             {
+                Collider ca = a.GetComponent<Collider>();
+                if (ca == null || !ca.enabled) continue;
                 foreach (GameObject b in solids)
                 {
-                    Collider ca = a.GetComponent<Collider>(), cb = b.GetComponent<Collider>();
-                    if (a == b || ca == null || !ca.enabled) continue;
+                    Collider cb = b.GetComponent<Collider>();
+                    if (a == b) continue;
                     Vector3 d = a.transform.position - b.transform.position;
                     if (System.Math.Abs(d.x) >= 1 || System.Math.Abs(d.y) >= 1) continue;
                     (GameObject, GameObject) pair = a.id < b.id ? (a, b) : (b, a);
@@ -150,11 +152,10 @@ namespace UnityEngine
                 if (made is MonoBehaviour mb) mb.started = false;
             }
             copy.transform.SetParent(parent);
-            copy.transform.position = original.transform.position;
+            copy.transform.localPosition = original.transform.localPosition;
             foreach (Transform child in original.transform)
             {
-                Clone(child.gameObject, copy.transform).transform.position =
-                    copy.transform.position + (child.position - original.transform.position);
+                Clone(child.gameObject, copy.transform);
             }
             return copy;
         }

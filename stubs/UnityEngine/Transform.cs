@@ -6,7 +6,7 @@ namespace UnityEngine
 {
     public class Transform : Component, IEnumerable
     {
-        private Vector3 local;
+        internal Vector3 localPosition;
         private Transform parentTransform;
         private readonly List<Transform> children = new List<Transform>();
 
@@ -15,8 +15,8 @@ namespace UnityEngine
 
         public Vector3 position
         {
-            get { return parentTransform == null ? local : parentTransform.position + local; }
-            set { local = parentTransform == null ? value : value - parentTransform.position; }
+            get { return parentTransform == null ? localPosition : parentTransform.position + localPosition; }
+            set { localPosition = parentTransform == null ? value : value - parentTransform.position; }
         }
 
         public Transform GetChild(int index)
