@@ -4,18 +4,18 @@ public class DTP_Tile : MonoBehaviour
 {
     void Start()
     {
-        Vector2 air = GridManager.V2round(transform.position);
-        GridManager.grid[(int)air.x, (int)air.y] = transform;
+        Vector2 pos = GridManager.V2round(transform.position);
+        GridManager.grid[(int)pos.x, (int)pos.y] = transform;
     }
 
     void Update()
     {
         // Reclaims its cell whenever that cell has been emptied, so a cleared entry points back
         // here.
-        Vector2 air = GridManager.V2round(transform.position);
-        if(GridManager.grid[(int)air.x, (int)air.y]==null)
+        Vector2 pos = GridManager.V2round(transform.position);
+        if(GridManager.grid[(int)pos.x, (int)pos.y]==null)
         {
-            GridManager.grid[(int)air.x, (int)air.y] = transform;
+            GridManager.grid[(int)pos.x, (int)pos.y] = transform;
         }
     }
 

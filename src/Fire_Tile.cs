@@ -4,11 +4,11 @@ public class Fire_Tile : MonoBehaviour
 {
     void Start()
     {
-        Vector2 air = GridManager.V2round(transform.position);
+        Vector2 pos = GridManager.V2round(transform.position);
         // Only positions inside the 30 by 30 grid are registered; tiles outside still exist but
         // are not tracked.
-        if(air.x < 30 && air.x >= 0 && air.y < 30 && air.y >= 0) { 
-            GridManager.grid[(int)air.x, (int)air.y] = transform;
+        if(pos.x < 30 && pos.x >= 0 && pos.y < 30 && pos.y >= 0) { 
+            GridManager.grid[(int)pos.x, (int)pos.y] = transform;
         }
     }
 
@@ -30,8 +30,8 @@ public class Fire_Tile : MonoBehaviour
         {
             // Empties the grid cell before destroying, so the grid holds no reference to a
             // destroyed tile.
-            Vector2 air = GridManager.Locate(transform);
-            GridManager.grid[(int)air.x, (int)air.y] = null;
+            Vector2 pos = GridManager.Locate(transform);
+            GridManager.grid[(int)pos.x, (int)pos.y] = null;
             Destroy(this.gameObject);
         }
     }
@@ -40,8 +40,8 @@ public class Fire_Tile : MonoBehaviour
         // Covers bullets arriving through a trigger collider as well as solid collisions.
         if(other.gameObject.tag == "Bullet")
         {
-            Vector2 air = GridManager.Locate(transform);
-            GridManager.grid[(int)air.x, (int)air.y] = null;
+            Vector2 pos = GridManager.Locate(transform);
+            GridManager.grid[(int)pos.x, (int)pos.y] = null;
             Destroy(this.gameObject);
         }
     }

@@ -4,9 +4,9 @@ public class Ice_Tile : MonoBehaviour
 {
     void Start()
     {
-        Vector2 air = GridManager.V2round(transform.position);
-        if(air.x < 30 && air.x >= 0 && air.y < 30 && air.y >= 0) { 
-            GridManager.grid[(int)air.x, (int)air.y] = transform;
+        Vector2 pos = GridManager.V2round(transform.position);
+        if(pos.x < 30 && pos.x >= 0 && pos.y < 30 && pos.y >= 0) { 
+            GridManager.grid[(int)pos.x, (int)pos.y] = transform;
         }
     }
 
@@ -20,8 +20,8 @@ public class Ice_Tile : MonoBehaviour
         // Only a solid collision with a bullet removes ice; the player is not affected here.
         if(collision.gameObject.tag == "Bullet")
         {
-            Vector2 air = GridManager.Locate(transform);
-            GridManager.grid[(int)air.x, (int)air.y] = null;
+            Vector2 pos = GridManager.Locate(transform);
+            GridManager.grid[(int)pos.x, (int)pos.y] = null;
             Destroy(this.gameObject);
         }
     }
