@@ -79,9 +79,9 @@ public class Spawner : MonoBehaviour
                 int sec = (int)timer.time % 60;
                 // Example: 75.456 s gives 01 : 15 : 45, where the last field is hundredths of a
                 // second.
-                int milli = (int)(timer.time * 100) % 100;
+                int centiseconds = (int)(timer.time * 100) % 100;
                 GameoverText.text = "Finish!! you use "
-                    + string.Format("{0:00} : {1:00} : {2:00}", min, sec, milli);
+                    + string.Format("{0:00} : {1:00} : {2:00}", min, sec, centiseconds);
                 PauseUI.SetActive(true);
             }
             else

@@ -22,9 +22,9 @@ public class UI_Timer : MonoBehaviour
         time += Time.deltaTime;
         int min = (int)time / 60;
         int sec = (int)time % 60;
-        int milli = (int)(time * 100) % 100;
+        int centiseconds = (int)(time * 100) % 100;
         GetComponent<Text>().text =
-            string.Format("{0:00} : {1:00} : {2:00}",min,sec,milli);
+            string.Format("{0:00} : {1:00} : {2:00}",min,sec,centiseconds);
     }
 
     public bool CheckHighscore()
