@@ -10,7 +10,7 @@ public class BestIndicator : MonoBehaviour
         int stageIndex = ScoreManager.GetStage(SceneManager.GetActiveScene().name);
         if(stageIndex == 0)
         {
-            GetComponent<Text>().text = $"";
+            GetComponent<Text>().text = "";
             return;
         }
         float best = ScoreManager.HighScoreOf(stageIndex);

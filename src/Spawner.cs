@@ -98,9 +98,9 @@ public class Spawner : MonoBehaviour
         {
             int x = Random.Range(0, 30);
            
-            if (GridManager.grid[x, (int)29] == null)
+            if (GridManager.grid[x, 29] == null)
             {
-                GameObject meteorio = Instantiate(meteor, new Vector3(x, 29, -1), Quaternion.identity);
+                Instantiate(meteor, new Vector3(x, 29, -1), Quaternion.identity);
                 lastMeteor = Time.timeSinceLevelLoad;
                 nextMeteor = Random.Range(meteorTimemin, meteorTimemax);
             }
@@ -169,7 +169,7 @@ public class Spawner : MonoBehaviour
             GameObject randomBlock = Instantiate(randomBlockPrefab, block.transform.position, Quaternion.identity);
             randomBlock.transform.SetParent(next.transform);
             block.transform.SetParent(null);
-            Destroy(block.gameObject);
+            Destroy(block);
             randomBlock.transform.SetSiblingIndex(i);
         }
     }

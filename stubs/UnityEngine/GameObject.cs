@@ -20,7 +20,6 @@ namespace UnityEngine
             Host.live.Add(this);
         }
 
-        public GameObject gameObject => this;
         public bool activeSelf => active;
 
         public void SetActive(bool value)
