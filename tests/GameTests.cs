@@ -4,7 +4,7 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
-public class JobTests : Play
+public class GameTests : Play
 {
     [Fact]
     public void MainMenuButtonsAndTheResetPanel()
